@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+public class BackgroundRepeater : MonoBehaviour
+{
+	/// <summary>
+	/// Units of texture offset along x, multiplied by the frame time.
+	/// </summary>
+	public float Speed; 
+
+	void Update(){
+		// Move the texture with the sprite and set the background speed with Speed variable
+		renderer.material.mainTextureOffset = new Vector2(Time.deltaTime * Speed, 0);
+	}
+}
