@@ -142,7 +142,7 @@ public static class Program {
 		Console.WriteLine();
 	}
 
-	static void Main() {
+	public static void Main() {
 		Build();
 		Frame.Run(0);
 		Show();
