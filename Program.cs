@@ -144,7 +144,7 @@ public static class Program {
 
 	public static void Main() {
 		Build();
-		Frame.Run(0);
+		Frame.Run(0); // the scene loads: Awake and Start, then the first screen
 		Show();
 		string line;
 		while ((line = Console.ReadLine()) != null) {

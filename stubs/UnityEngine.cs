@@ -296,7 +296,7 @@ namespace UnityEngine {
 
 			// Triggers: both sides hear of a pair that starts to overlap
 			var cols = new List<Collider2D>();
-			foreach (GameObject o in live) if (o.GetComponent<Collider2D>() != null) cols.Add(o.GetComponent<Collider2D>());
+			foreach (GameObject o in live) if (o.GetComponent<Collider2D>() is Collider2D c) cols.Add(c);
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < cols.Count; i++) {
 				for (int j = i + 1; j < cols.Count; j++) {
