@@ -67,7 +67,7 @@ public class Controller : MonoBehaviour {
 		_key = Random.Range(int.MinValue, int.MaxValue);            //generate a key for Score, HScore and Money
 		Score = 0;                                                  //set the score
 		HScore = 0;                                                 //set the HScore
-		Money = 0;                                                  //set the Money
+		Money = PlayerPrefs.GetInt("Player Money");                 //get the saved Money
 		// Banner set up once when this object wakes.
 		AdMobAndroid.init("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");//get in the admob
 		AdMobAndroid.createBanner(AdMobAndroidAd.smartBanner, AdMobAdPlacement.TopCenter); //create banner
@@ -81,8 +81,8 @@ public class Controller : MonoBehaviour {
 		else{
 			inGame = false;     //none game
 		}
-		// The timer counts down every frame, even outside a round.
-		Timer -= Time.deltaTime;//motion timer backwards
+		// The timer counts down only in a round.
+		if (inGame) Timer -= Time.deltaTime;//motion timer backwards
 		// Example: with Timer at 75.4, M is 1.26 and S is 15.4, so the text reads "1:15".
 		float M = (Timer/60f);  //motion minutes
 		if (M > 1f) {
@@ -177,8 +177,8 @@ public class Controller : MonoBehaviour {
 			if (Input.GetMouseButtonDown (0)&&timer <= 0f) {         //if you clicked at first time
 				timer = 2.8f;                                        //set timer to 2.8
 			}
-			// Between 1.3 and 1.4 the 0.1 step can land once or twice, depending on float
-			// rounding, so a tap spawns one or two splashes.
+			// From 2.8 the 0.1 steps land once between 1.3 and 1.4 (at about 1.3000005), so a
+			// tap spawns one splash.
 			if (timer <= 1.4f&&timer >= 1.3f){                       //if the timer is between these numbers
 				Transform obj = Instantiate(splash, new Vector3(-4.804208f,-1.29213f,0), Quaternion.identity) as Transform; //creating splash
 			}

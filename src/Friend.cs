@@ -12,7 +12,7 @@ public class Friend : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D collider){ //if your collider
 		if (collider.gameObject.tag == "splash") {			 //if it was splash
 			// Hitting a friend costs a life and one point, so the score can go below zero.
-			Controller.cur_health--;                   //minus health
+			if (Controller.cur_health > 0) Controller.cur_health--; //minus health
 			Controller.Score -= 1;                     //minus score
 			Destroy(gameObject, 0.3f);
 		}

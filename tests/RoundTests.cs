@@ -74,6 +74,13 @@ public class RoundTests {
 		Frame.Wait(1);
 		Assert.DoesNotContain(walker, Frame.objects);
 		Assert.Equal(5, Controller.Score);
+
+		Controller.cur_health = 1;
+		Play.Put(Program.spawner.enemy, -5.5f, -1.3f);
+		Play.Put(Program.spawner.enemy, -5.5f, -1.3f);
+		Frame.Wait(0.3f);
+		Assert.Equal(0, Controller.cur_health);
+		Assert.True(Program.gameOver.activeSelf);
 	}
 
 	[Fact]
@@ -107,6 +114,10 @@ public class RoundTests {
 
 	[Fact]
 	public void GameOverByTimeOrLivesPaysOnceAndKeepsTheRecord() {
+		PlayerPrefs.SetInt("Player Money", 6);
+		Play.Menu();
+		Frame.Wait(121);
+		Assert.False(Program.gameOver.activeSelf);
 		Play.Round();
 		PlayerPrefs.SetInt("Player Score", 0);
 		Controller.Score = 23;
@@ -116,11 +127,11 @@ public class RoundTests {
 		Frame.Wait(2);
 		Assert.False(Program.game.activeSelf);
 		Assert.True(Program.panel.transform.position.y < 1);
-		Assert.Equal(4, Controller.Money);
-		Assert.Equal(4, PlayerPrefs.GetInt("Player Money"));
+		Assert.Equal(10, Controller.Money);
+		Assert.Equal(10, PlayerPrefs.GetInt("Player Money"));
 		Assert.Equal(23, PlayerPrefs.GetInt("Player Score"));
 		Assert.Equal("//Рекорд: 23", Play.Text(Play.Named("record")[0]));
-		Assert.Equal("//Количество теней: 4", Play.Text(Program.controller.AllMoney_GUI));
+		Assert.Equal("//Количество теней: 10", Play.Text(Program.controller.AllMoney_GUI));
 		Assert.Equal("Счет: 23", Play.Text(Play.Named("final score")[0]));
 
 		Play.Round();
@@ -131,7 +142,7 @@ public class RoundTests {
 		Assert.Equal(0, Controller.Timer);
 		Frame.Wait(1);
 		Assert.False(Program.game.activeSelf);
-		Assert.Equal(2, PlayerPrefs.GetInt("Player Money"));
+		Assert.Equal(12, PlayerPrefs.GetInt("Player Money"));
 		Assert.Equal(23, PlayerPrefs.GetInt("Player Score"));
 	}
 }
