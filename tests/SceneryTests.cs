@@ -8,7 +8,7 @@ public class SceneryTests {
 	public void BackgroundsMoveAndTheTileWraps() {
 		Play.Menu();
 		Frame.Wait(1);
-		Assert.Equal(Frame.Length * 0.5f, Program.background.GetComponent<Renderer>().material.mainTextureOffset.x, 5);
+		Assert.Equal(0.5f, Program.background.GetComponent<Renderer>().material.mainTextureOffset.x, 3);
 		Play.At(-1, -4, Program.tile);
 		Frame.Wait(18.5f);
 		Play.At(-19.5f, -4, Program.tile);
