@@ -110,7 +110,6 @@ public class Controller : MonoBehaviour {
 			// lower.
 			if (GameOver.transform.position.y <= 5) {
 				Game.SetActive(false);  //get game screen false
-				Game.SetActive(false);  //get game screen false
 			}
 		}
 
@@ -180,7 +179,7 @@ public class Controller : MonoBehaviour {
 			// From 2.8 the 0.1 steps land once between 1.3 and 1.4 (at about 1.3000005), so a
 			// tap spawns one splash.
 			if (timer <= 1.4f&&timer >= 1.3f){                       //if the timer is between these numbers
-				Transform obj = Instantiate(splash, new Vector3(-4.804208f,-1.29213f,0), Quaternion.identity) as Transform; //creating splash
+				Instantiate(splash, new Vector3(-4.804208f,-1.29213f,0), Quaternion.identity); //creating splash
 			}
 			if (timer > 0f) {                                        //if the time is not 0
 				anim.SetBool("attack", true);                      

@@ -33,7 +33,7 @@ public class EnemySpawner : MonoBehaviour {
 		if (ok == false) {                      //when OK is false
 			timer -= Time.deltaTime;            //motion timer
 			if (timer <= 0f){                   //if the timer is 0
-				Transform obj = Instantiate(spwn[ai], transform.position, Quaternion.identity) as Transform; //Creation
+				Instantiate(spwn[ai], transform.position, Quaternion.identity); //Creation
 				ok = true;                      //get true ok
 			}
 		}
