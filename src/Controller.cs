@@ -55,7 +55,7 @@ public class Controller : MonoBehaviour {
 	public GameObject Game;
 	public GameObject GameOver;
 	public GameObject oGameOver;
-	public static bool st;
+	public static bool gameOverShown;
 	bool inGame;
 	public static bool onestart;
 	float S;
@@ -102,9 +102,9 @@ public class Controller : MonoBehaviour {
 			Timer = 0f;         //get the zero
 			cur_health = 0;     //get the health of 0
 			inGame = false;     //get out the game
-			if (st == false) {  //if the game over screen was not shown yet
+			if (gameOverShown == false) {  //if the game over screen was not shown yet
 				oGameOver.SetActive(true); //get active true for the game over screen
-				st = true;      //get true for st
+				gameOverShown = true; //get true for gameOverShown
 			}
 			// The game screen is hidden only once the game over panel has slid down to y 5 or
 			// lower.
@@ -143,10 +143,10 @@ public class Controller : MonoBehaviour {
 			health2.SetActive(false);
 			health3.SetActive(false);
 			inGame = false;                                          //out the game
-			if (st == false) {
+			if (gameOverShown == false) {
 				Timer = 0f;                                          //get 0 timer
 				oGameOver.SetActive(true);                           //get active the game over
-				st = true;
+				gameOverShown = true;
 			}
 			if (this.GameOver.transform.position.y <= 5) {
 				Game.SetActive(false);                               //game false
@@ -199,7 +199,7 @@ public class Controller : MonoBehaviour {
 		cur_health = 3;                                         //set health
 		Score = 0;                                              //set score
 		Timer = 120;                                            //set timer
-		st = false;                                             //get false for st
+		gameOverShown = false;                                  //get false for gameOverShown
 		onestart = true;                                        //get true for onestart to get money once 
 	}
 }
