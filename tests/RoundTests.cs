@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 12: a round, its attackers and its end
+// A round, its attackers and its end
 public class RoundTests {
 
 	[Fact]

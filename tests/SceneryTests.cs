@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 and 16: the backgrounds and the title
+// The backgrounds and the title
 public class SceneryTests {
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 5: the menu's buttons, the shop and the way back
+// The menu's buttons, the shop and the way back
 public class ScreenTests {
 
 	[Fact]
